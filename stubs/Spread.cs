@@ -1,7 +1,6 @@
 // Stand-in for FarPoint Spread for Windows Forms, which is not to be had here: a grid control that
 // holds sheets of cell values and paints the shown rows of its first sheet, with the members that
 // galraRo, its example and its tests call.
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
