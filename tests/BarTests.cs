@@ -7,10 +7,15 @@ using Xunit;
 
 namespace Tests
 {
-    public class BarTests
+    public class BarTests : IDisposable
     {
         private readonly Form parent = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(200, 150), ClientSize = new Size(500, 400) };
         private readonly clsBar bar = new clsBar();
+
+        public void Dispose()
+        {
+            parent.Dispose();
+        }
 
         private FrmCirculaProgress Show()
         {
@@ -29,7 +34,6 @@ namespace Tests
             Assert.Equal(new Point((int)Math.Round((parent.Width - overlay.Width) / 2d), (int)Math.Round(parent.Height / 2d - overlay.Height)), overlay.Location);
             Assert.Equal(parent.PointToScreen(overlay.Location), overlay.PointToScreen(Point.Empty));
             bar.BarDispose();
-            parent.Dispose();
         }
 
         [Fact]
@@ -42,7 +46,6 @@ namespace Tests
             Assert.Equal("title", overlay.lblInfo.Text);
             bar.BarDispose();
             Assert.True(overlay.IsDisposed);
-            parent.Dispose();
         }
     }
 }

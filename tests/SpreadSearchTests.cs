@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
@@ -9,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class SpreadSearchTests
+    public class SpreadSearchTests : IDisposable
     {
         private readonly Form main = new Form { ClientSize = new Size(320, 220) };
         private readonly FpSpread spread = new FpSpread { Size = new Size(300, 200) };
@@ -22,6 +23,11 @@ namespace Tests
             spread.Sheets.Add(sheet);
             main.Controls.Add(spread);
             main.Show();
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
         }
 
         private FrmSpreadSearch Open()
@@ -52,7 +58,6 @@ namespace Tests
                 Assert.Equal("수진자명 검색", search.lblSearchTitle.Text);
                 Assert.Equal(new Point(150, 120), search.Location);
             }
-            main.Dispose();
         }
 
         [Fact]
@@ -65,7 +70,6 @@ namespace Tests
                 Assert.Equal(1, spread.Sheets[0].ActiveRowIndex);
                 Assert.Equal(1, spread.GetViewportTopRow(0));
             }
-            main.Dispose();
         }
 
         [Fact]
@@ -84,7 +88,6 @@ namespace Tests
                 Press(search.txtSearch, "Return");
                 Assert.Equal(1, spread.Sheets[0].ActiveRowIndex);
             }
-            main.Dispose();
         }
 
         [Fact]
@@ -96,7 +99,6 @@ namespace Tests
             search = Open();
             search.btnExit.PerformClick();
             Assert.True(search.IsDisposed);
-            main.Dispose();
         }
     }
 }
