@@ -70,7 +70,7 @@ namespace galraRo
         private void Form1_Paint(object sender, PaintEventArgs e)
         {
             // Draws a 2-pixel frame because the form has no border.
-            e.Graphics.DrawRectangle(new Pen(Brushes.DeepSkyBlue, 2), 1, 1, Width - 2, Height - 2);
+            using (Pen Frame = new Pen(Brushes.DeepSkyBlue, 2)) e.Graphics.DrawRectangle(Frame, 1, 1, Width - 2, Height - 2);
         }
     }
 }

@@ -128,24 +128,26 @@ namespace galraRo
         private void Form1_Paint(object sender, PaintEventArgs e)
         {
             // Draws the frame because FormBorderStyle is None.
-            e.Graphics.DrawRectangle(new Pen(Brushes.DeepSkyBlue, 2), 1, 1, Width - 2, Height - 2);
+            using (Pen Frame = new Pen(Brushes.DeepSkyBlue, 2)) e.Graphics.DrawRectangle(Frame, 1, 1, Width - 2, Height - 2);
         }
 
         private void txtSearch_KeyDown(object sender, KeyEventArgs e)
         {
-            // Both triggers pass NotSort true, so the grid's row order is kept.
-            if (e.KeyCode == Keys.Enter) SpreadSeek(txtSearch.Text, true, false);
+            // Both triggers pass NotSort true, so the grid's row order is kept, and NotFocus true, so
+            // the pop-up keeps the focus and Enter steps on to the next match.
+            if (e.KeyCode == Keys.Enter) SpreadSeek(txtSearch.Text, true, true);
         }
 
         private void ButtonX1_Click(object sender, EventArgs e)
         {
-            SpreadSeek(txtSearch.Text, true, false);
+            SpreadSeek(txtSearch.Text, true, true);
         }
 
         /// <summary>
         /// With NotSort, seekCode is a case-insensitive regular expression, so "(" or "*" act as
-        /// pattern syntax. An empty code matches every cell. Otherwise the sheet is sorted and the
-        /// first row starting with seekCode is taken.
+        /// pattern syntax, and a text that is no valid pattern finds nothing. An empty code matches
+        /// every cell. Otherwise the sheet is sorted and the first row starting with seekCode is
+        /// taken.
         /// </summary>
         private void SpreadSeek(string seekCode, bool NotSort = false, bool NotFocus = false)
         {
@@ -157,6 +159,8 @@ namespace galraRo
             BlnSearch = false;
             if (NotSort)
             {
+                try { Regex.IsMatch("", seekCode); }
+                catch (ArgumentException) { return; }
                 // Starts after the active row, so pressing Enter again steps to the next match.
                 for (SeekRow = _Sht.ActiveRowIndex + 1; SeekRow <= _Sht.GetLastNonEmptyRow(NonEmptyItemFlag.Data); SeekRow++)
                 {

@@ -25,7 +25,7 @@ namespace galraRo
             SetParent((int)FrmBar.Handle, (int)ParentCtrl.Handle);
             // Horizontal centring example: parent width 800 and form width 225 give 400 - 112.5 =
             // 287.5, which rounds to 288.
-            FrmBar.Location = new Point((int)Math.Round(ParentCtrl.Width / 2d - FrmBar.Width / 2d), (int)Math.Round(ParentCtrl.Height / 2d - FrmBar.Height));
+            FrmBar.Location = new Point((int)Math.Round(ParentCtrl.Width / 2d - FrmBar.Width / 2d), (int)Math.Round(ParentCtrl.Height / 2d - FrmBar.Height / 2d));
             FrmBar.Show();
             // Lets the overlay paint before the caller's long work blocks the UI thread.
             Application.DoEvents();

@@ -31,7 +31,7 @@ namespace Tests
             Assert.True(overlay.Visible);
             Assert.Equal("message", overlay.lblInfo.Text);
             Assert.Equal(100, overlay.Bar.Maximum);
-            Assert.Equal(new Point((int)Math.Round((parent.Width - overlay.Width) / 2d), (int)Math.Round(parent.Height / 2d - overlay.Height)), overlay.Location);
+            Assert.Equal(new Point((int)Math.Round((parent.Width - overlay.Width) / 2d), (int)Math.Round((parent.Height - overlay.Height) / 2d)), overlay.Location);
             Assert.Equal(parent.PointToScreen(overlay.Location), overlay.PointToScreen(Point.Empty));
             bar.BarDispose();
         }

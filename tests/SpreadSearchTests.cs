@@ -39,9 +39,8 @@ namespace Tests
         }
 
         // A real key press: it reaches the pop-up under the pointer, and there the focused control.
-        private static void Press(Control target, string key)
+        private static void Press(string key)
         {
-            target.Focus();
             Process.Start("xdotool", "key " + key).WaitForExit();
             for (int i = 0; i < 20; i++)
             {
@@ -69,6 +68,9 @@ namespace Tests
                 search.btnSearch.PerformClick();
                 Assert.Equal(1, spread.Sheets[0].ActiveRowIndex);
                 Assert.Equal(1, spread.GetViewportTopRow(0));
+                search.txtSearch.Text = "(";
+                search.btnSearch.PerformClick();
+                Assert.Equal(1, spread.Sheets[0].ActiveRowIndex);
             }
         }
 
@@ -79,13 +81,14 @@ namespace Tests
             {
                 spread.Sheets[0].SetActiveCell(1, 0);
                 search.txtSearch.Text = "lee";
-                Press(search.txtSearch, "Return");
+                search.txtSearch.Focus();
+                Press("Return");
                 Assert.Equal(3, spread.Sheets[0].ActiveRowIndex);
                 Assert.Equal(3, spread.GetViewportTopRow(0));
-                Press(search.txtSearch, "Return");
+                Press("Return");
                 Assert.Equal(1, spread.Sheets[0].ActiveRowIndex);
                 search.txtSearch.Text = "Choi";
-                Press(search.txtSearch, "Return");
+                Press("Return");
                 Assert.Equal(1, spread.Sheets[0].ActiveRowIndex);
             }
         }
@@ -94,7 +97,8 @@ namespace Tests
         public void EscapeAndTheCloseButtonDisposeThePopUp()
         {
             FrmSpreadSearch search = Open();
-            Press(search.txtSearch, "Escape");
+            search.txtSearch.Focus();
+            Press("Escape");
             Assert.True(search.IsDisposed);
             search = Open();
             search.btnExit.PerformClick();
