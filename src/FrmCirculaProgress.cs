@@ -15,7 +15,7 @@ namespace galraRo
 
         public FrmCirculaProgress()
         {
-            Paint += Form1_Paint;
+            Paint += FrmCirculaProgress_Paint;
 
             InitializeComponent();
         }
@@ -67,7 +67,7 @@ namespace galraRo
             ResumeLayout(false);
         }
 
-        private void Form1_Paint(object sender, PaintEventArgs e)
+        private void FrmCirculaProgress_Paint(object sender, PaintEventArgs e)
         {
             // Draws a 2-pixel frame because the form has no border.
             using (Pen Frame = new Pen(Brushes.DeepSkyBlue, 2)) e.Graphics.DrawRectangle(Frame, 1, 1, Width - 2, Height - 2);

@@ -28,7 +28,7 @@ namespace galraRo
             Deactivate += FrmSpreadSearch_Deactivate;
             // KeyPreview is set, so Escape reaches the form while the text box has focus.
             KeyDown += FrmSpreadSearch_KeyDown;
-            Paint += Form1_Paint;
+            Paint += FrmSpreadSearch_Paint;
 
             InitializeComponent();
         }
@@ -86,7 +86,7 @@ namespace galraRo
             btnSearch.Size = new Size(45, 21);
             btnSearch.TabIndex = 2;
             btnSearch.Text = "검색";
-            btnSearch.Click += ButtonX1_Click;
+            btnSearch.Click += btnSearch_Click;
 
             btnExit.AccessibleRole = AccessibleRole.PushButton;
             btnExit.ColorTable = (DevComponents.DotNetBar.eButtonColor)8;
@@ -125,7 +125,7 @@ namespace galraRo
             if (e.KeyCode == Keys.Escape) Dispose();
         }
 
-        private void Form1_Paint(object sender, PaintEventArgs e)
+        private void FrmSpreadSearch_Paint(object sender, PaintEventArgs e)
         {
             // Draws the frame because FormBorderStyle is None.
             using (Pen Frame = new Pen(Brushes.DeepSkyBlue, 2)) e.Graphics.DrawRectangle(Frame, 1, 1, Width - 2, Height - 2);
@@ -138,7 +138,7 @@ namespace galraRo
             if (e.KeyCode == Keys.Enter) SpreadSeek(txtSearch.Text, true, true);
         }
 
-        private void ButtonX1_Click(object sender, EventArgs e)
+        private void btnSearch_Click(object sender, EventArgs e)
         {
             SpreadSeek(txtSearch.Text, true, true);
         }
