@@ -11,15 +11,15 @@ namespace galraRo
         /// </summary>
         public void SprSearchShow(FpSpread Spread, int SheetIndex, int Column, string SearchTitle)
         {
-            FrmSpreadSearch FrmType = new FrmSpreadSearch();
-            FrmType.Spread = Spread;
-            FrmType.SheetIdx = SheetIndex;
-            FrmType.Column = Column;
-            FrmType.lblSearchTitle.Text = SearchTitle + " 검색";
-            FrmType.TopMost = true;
-            FrmType.Location = Cursor.Position;
-            FrmType.Show();
-            FrmType = null;
+            FrmSpreadSearch FrmSearch = new FrmSpreadSearch();
+            FrmSearch.Spread = Spread;
+            FrmSearch.SheetIdx = SheetIndex;
+            FrmSearch.Column = Column;
+            FrmSearch.lblSearchTitle.Text = SearchTitle + " 검색";
+            FrmSearch.TopMost = true;
+            FrmSearch.Location = Cursor.Position;
+            FrmSearch.Show();
+            FrmSearch = null;
         }
     }
 }
